@@ -77,13 +77,13 @@ public class select_level : MonoBehaviour {
             // further down, which gives a checkerboard.
             guiStyle.normal.background = yellow;
 
-            // Unlike every other level, level 1 does not call gelecek.
             if (GUI.Button(rect1, "1", guiStyle))
             {
 
                 levelChosen = true;
                 GetComponent<starting_time>().stopscript = false;
                 GetComponent<shape_creator>().level = 1;
+                GetComponent<shape_creator>().gelecek();
 
             }
             // Buttons are grouped by texture, not by number, so each one's rect and number must be
