@@ -92,14 +92,10 @@ public class button_creator : MonoBehaviour {
                     GameObject new_button = button_to_create;
                     new_button.GetComponent<button>().position_x = button_x;
                     new_button.GetComponent<button>().length = button_length;
-                    // The int Range upper bound is exclusive, so the last texture in the array is
-                    // never picked.
-                    int random1 = Random.Range(0, button_textures.Length - 1);
+                    int random1 = Random.Range(0, button_textures.Length);
                     new_button.GetComponent<button>().blackness = button_textures[random1];
-                    // button_x holds pixel offsets such as 0 or Screen.width/4, so the value 1
-                    // matches only when Screen.width/4 equals 1.
                     if (button_x == 0) { new_button.GetComponent<AudioSource>().clip = clip1; }
-                    else if (button_x == 1) { new_button.GetComponent<AudioSource>().clip = clip2; }
+                    else if (button_x == Screen.width / 4) { new_button.GetComponent<AudioSource>().clip = clip2; }
                     else { new_button.GetComponent<AudioSource>().clip = clip3; }
 
                     Instantiate(new_button);

@@ -190,6 +190,18 @@ public class GameTests
     }
 
     [Fact]
+    public void Spawner_SecondColumnPlaysClip2_AndEveryTileTextureShows()
+    {
+        Begin("gamescene");
+        button[] plain = Round("click 60 200", 60).Select(s => s.tile).Where(t => !t.is_target).ToArray();
+        AudioSource[] second = plain.Where(t => t.position_x == 120).Select(t => t.GetComponent<AudioSource>()).ToArray();
+        Assert.NotEmpty(second);
+        Assert.All(second, s => Assert.Contains(s, AudioSource.played));
+        Assert.All(second, s => Assert.Equal("clip2", s.clip.name));
+        Assert.Equal(new[] { "button1", "button2", "button3", "button4" }, plain.Select(t => t.blackness.name).Distinct().OrderBy(n => n));
+    }
+
+    [Fact]
     public void Tile_FallsNineTimesAsFastUnderTwoFingers_TapsAndMissesCountAndSound()
     {
         Begin("gamescene");
