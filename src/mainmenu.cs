@@ -51,8 +51,9 @@ public class mainmenu : MonoBehaviour {
                 GUI.skin.button.normal.background = exit;
                 GUI.skin.button.hover.background = exit;
                 GUI.skin.button.active.background = exit;
-                // Holding Escape on the menu quits the application.
-                if ((GUI.Button(buton3, string.Empty)) || Input.GetKey(KeyCode.Escape))
+                // Pressing Escape on the menu quits the application; an Escape still held from the
+                // scene before does not.
+                if ((GUI.Button(buton3, string.Empty)) || Input.GetKeyDown(KeyCode.Escape))
                 {
                     Application.Quit();
                 }

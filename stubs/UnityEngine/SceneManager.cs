@@ -35,6 +35,7 @@ namespace UnityEngine.SceneManagement
             foreach (Component c in live) Send(c, "Update");
             GUI.drawn.Clear();
             foreach (Component c in live) Send(c, "OnGUI");
+            Input.before = new HashSet<KeyCode>(Input.held);
             destroying.ForEach(Kill);
             destroying.Clear();
             if (asked != null)
@@ -95,6 +96,10 @@ namespace UnityEngine
         /// <summary>A press at a point this frame; the first button that takes it uses it up.</summary>
         public static Vector2? press;
 
+        /// <summary>The keys held on the frame before, kept by the frame.</summary>
+        internal static HashSet<KeyCode> before = new HashSet<KeyCode>();
+
         public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
     }
 }
