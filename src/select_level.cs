@@ -44,29 +44,29 @@ public class select_level : MonoBehaviour {
         Rect seviyerect = new Rect(0, 0, Screen.width, Screen.height / 6);
 
         Rect rect1 = new Rect(0, Screen.height/6, Screen.width / 4, Screen.height / 6);
-        Rect rect3 = new Rect(Screen.width / 4, Screen.height/6, Screen.width / 4, Screen.height / 6);
-        Rect rect4 = new Rect(Screen.width / 2, Screen.height/6, Screen.width / 4, Screen.height / 6);
-        Rect rect5 = new Rect(Screen.width * 3 / 4, Screen.height/6, Screen.width / 4, Screen.height / 6);
+        Rect rect2 = new Rect(Screen.width / 4, Screen.height/6, Screen.width / 4, Screen.height / 6);
+        Rect rect3 = new Rect(Screen.width / 2, Screen.height/6, Screen.width / 4, Screen.height / 6);
+        Rect rect4 = new Rect(Screen.width * 3 / 4, Screen.height/6, Screen.width / 4, Screen.height / 6);
 
-        Rect rect6 = new Rect(0, Screen.height * 2/6, Screen.width / 4, Screen.height / 6);
-        Rect rect7 = new Rect(Screen.width / 4, Screen.height *2 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect8 = new Rect(Screen.width / 2, Screen.height *2 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect9 = new Rect(Screen.width * 3 / 4, Screen.height *2/ 6, Screen.width / 4, Screen.height / 6);
+        Rect rect5 = new Rect(0, Screen.height * 2/6, Screen.width / 4, Screen.height / 6);
+        Rect rect6 = new Rect(Screen.width / 4, Screen.height *2 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect7 = new Rect(Screen.width / 2, Screen.height *2 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect8 = new Rect(Screen.width * 3 / 4, Screen.height *2/ 6, Screen.width / 4, Screen.height / 6);
 
-        Rect rect10 = new Rect(0, Screen.height * 3 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect11 = new Rect(Screen.width / 4, Screen.height  * 3 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect12 = new Rect(Screen.width / 2, Screen.height * 3 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect13 = new Rect(Screen.width * 3 / 4, Screen.height * 3 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect9 = new Rect(0, Screen.height * 3 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect10 = new Rect(Screen.width / 4, Screen.height  * 3 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect11 = new Rect(Screen.width / 2, Screen.height * 3 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect12 = new Rect(Screen.width * 3 / 4, Screen.height * 3 / 6, Screen.width / 4, Screen.height / 6);
 
-        Rect rect14 = new Rect(0, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect15 = new Rect(Screen.width / 4, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect16 = new Rect(Screen.width / 2, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect17 = new Rect(Screen.width * 3 / 4, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect13 = new Rect(0, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect14 = new Rect(Screen.width / 4, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect15 = new Rect(Screen.width / 2, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect16 = new Rect(Screen.width * 3 / 4, Screen.height * 4 / 6, Screen.width / 4, Screen.height / 6);
 
-        Rect rect18 = new Rect(0, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect19 = new Rect(Screen.width / 4, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect20 = new Rect(Screen.width / 2, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
-        Rect rect21 = new Rect(Screen.width * 3 / 4, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect17 = new Rect(0, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect18 = new Rect(Screen.width / 4, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect19 = new Rect(Screen.width / 2, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
+        Rect rect20 = new Rect(Screen.width * 3 / 4, Screen.height * 5 / 6, Screen.width / 4, Screen.height / 6);
 
             // One style object is shared, so its background must be set before each batch of
             // buttons that uses it.
@@ -88,7 +88,7 @@ public class select_level : MonoBehaviour {
             }
             // Buttons are grouped by texture, not by number, so each one's rect and number must be
             // kept in step by hand.
-            if (GUI.Button(rect4, "3", guiStyle))
+            if (GUI.Button(rect3, "3", guiStyle))
             {
 
                 levelChosen = true;
@@ -96,7 +96,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().level = 3;
                 GetComponent<shape_creator>().gelecek();
             }
-            if (GUI.Button(rect7, "6", guiStyle))
+            if (GUI.Button(rect6, "6", guiStyle))
             {
 
                 levelChosen = true;
@@ -105,7 +105,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
                 
             }
-            if (GUI.Button(rect9, "8", guiStyle))
+            if (GUI.Button(rect8, "8", guiStyle))
             {
 
                 levelChosen = true;
@@ -115,7 +115,7 @@ public class select_level : MonoBehaviour {
                
 
             }
-            if (GUI.Button(rect10, "9", guiStyle))
+            if (GUI.Button(rect9, "9", guiStyle))
             {
 
                 levelChosen = true;
@@ -124,7 +124,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
   
             }
-            if (GUI.Button(rect12, "11", guiStyle))
+            if (GUI.Button(rect11, "11", guiStyle))
             {
 
                 levelChosen = true;
@@ -133,7 +133,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
 
             }
-            if (GUI.Button(rect15, "14", guiStyle))
+            if (GUI.Button(rect14, "14", guiStyle))
             {
 
                 levelChosen = true;
@@ -143,7 +143,7 @@ public class select_level : MonoBehaviour {
                 
 
             }
-            if (GUI.Button(rect17, "16", guiStyle))
+            if (GUI.Button(rect16, "16", guiStyle))
             {
 
                 levelChosen = true;
@@ -152,7 +152,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
       
             }
-            if (GUI.Button(rect18, "17", guiStyle))
+            if (GUI.Button(rect17, "17", guiStyle))
             {
 
                 levelChosen = true;
@@ -162,7 +162,7 @@ public class select_level : MonoBehaviour {
           
             }
 
-            if (GUI.Button(rect20, "19", guiStyle))
+            if (GUI.Button(rect19, "19", guiStyle))
             {
 
                 levelChosen = true;
@@ -175,7 +175,7 @@ public class select_level : MonoBehaviour {
             // again.
             guiStyle.normal.background = yellow2;
 
-            if (GUI.Button(rect3, "2", guiStyle))
+            if (GUI.Button(rect2, "2", guiStyle))
             {
 
                 levelChosen = true;
@@ -183,7 +183,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().level = 2;
                 GetComponent<shape_creator>().gelecek();
             }
-            if (GUI.Button(rect5, "4", guiStyle))
+            if (GUI.Button(rect4, "4", guiStyle))
             {
 
                 levelChosen = true;
@@ -191,7 +191,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().level = 4;
                 GetComponent<shape_creator>().gelecek();
             }
-            if (GUI.Button(rect6, "5", guiStyle))
+            if (GUI.Button(rect5, "5", guiStyle))
             {
 
                 levelChosen = true;
@@ -200,7 +200,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
                 
             }
-            if (GUI.Button(rect8, "7", guiStyle))
+            if (GUI.Button(rect7, "7", guiStyle))
             {
 
                 levelChosen = true;
@@ -210,7 +210,7 @@ public class select_level : MonoBehaviour {
                
 
             }
-            if (GUI.Button(rect11, "10", guiStyle))
+            if (GUI.Button(rect10, "10", guiStyle))
             {
 
                 levelChosen = true;
@@ -219,7 +219,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
   
             }
-            if (GUI.Button(rect13, "12", guiStyle))
+            if (GUI.Button(rect12, "12", guiStyle))
             {
 
                 levelChosen = true;
@@ -228,7 +228,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
 
             }
-            if (GUI.Button(rect14, "13", guiStyle))
+            if (GUI.Button(rect13, "13", guiStyle))
             {
 
                 levelChosen = true;
@@ -238,7 +238,7 @@ public class select_level : MonoBehaviour {
                 
 
             }
-            if (GUI.Button(rect16, "15", guiStyle))
+            if (GUI.Button(rect15, "15", guiStyle))
             {
 
                 levelChosen = true;
@@ -247,7 +247,7 @@ public class select_level : MonoBehaviour {
                 GetComponent<shape_creator>().gelecek();
       
             }
-            if (GUI.Button(rect19, "18", guiStyle))
+            if (GUI.Button(rect18, "18", guiStyle))
             {
 
                 levelChosen = true;
@@ -257,7 +257,7 @@ public class select_level : MonoBehaviour {
           
             }
 
-            if (GUI.Button(rect21, "20", guiStyle))
+            if (GUI.Button(rect20, "20", guiStyle))
             {
 
                 levelChosen = true;
