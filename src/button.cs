@@ -49,14 +49,14 @@ public class button : MonoBehaviour {
                 falsehorn.GetComponent<false_horn>().dogrumu = false;
                 Instantiate(falsehorn);
                 PlayerPrefs.SetInt("Wrong", (PlayerPrefs.GetInt("Wrong") + 1));
-               GameObject[] sirenci = GameObject.FindGameObjectsWithTag("button");
-                for (int i = 0; i < sirenci.Length; i++)
+               GameObject[] buttons = GameObject.FindGameObjectsWithTag("button");
+                for (int i = 0; i < buttons.Length; i++)
                 {
-                    if (sirenci[i] != null)
+                    if (buttons[i] != null)
                     {
                         // Every live tile's speed is doubled at once. Repeated hits or misses
                         // compound, so 100 becomes 200, then 400.
-                        sirenci[i].GetComponent<button>().speed = (sirenci[i].GetComponent<button>().speed * 2);
+                        buttons[i].GetComponent<button>().speed = (buttons[i].GetComponent<button>().speed * 2);
                     }
                 }
                sc.hizliyolla=true;
@@ -88,12 +88,12 @@ public class button : MonoBehaviour {
                 PlayerPrefs.SetInt("ScoreNow", (PlayerPrefs.GetInt("ScoreNow") + 1));
                 falsehorn.GetComponent<false_horn>().horn = dogru;
                 falsehorn.GetComponent<false_horn>().dogrumu = true;
-                GameObject[] sirenci = GameObject.FindGameObjectsWithTag("button");
-                for (int i = 0; i < sirenci.Length; i++)
+                GameObject[] buttons = GameObject.FindGameObjectsWithTag("button");
+                for (int i = 0; i < buttons.Length; i++)
                 {
-                    if (sirenci[i] != null)
+                    if (buttons[i] != null)
                     {
-                        sirenci[i].GetComponent<button>().speed = (sirenci[i].GetComponent<button>().speed * 2);
+                        buttons[i].GetComponent<button>().speed = (buttons[i].GetComponent<button>().speed * 2);
                     }
                 }
                 sc.hizliyolla = true;

@@ -67,12 +67,12 @@ public class button_creator : MonoBehaviour {
                     button_x = Screen.width * 3 / 4;
                 }
                 button_length = Screen.width / 4;
-                GameObject[] sirenci=GameObject.FindGameObjectsWithTag("button");
-                for (int i = 0; i < sirenci.Length; i++)
+                GameObject[] buttons=GameObject.FindGameObjectsWithTag("button");
+                for (int i = 0; i < buttons.Length; i++)
                 {
                     // A tile that has not been drawn yet still has totaly 0. A new tile sharing
                     // its column is halved in size each time this matches.
-                    if (sirenci[i].GetComponent<button>().totaly == 0 && button_x==sirenci[i].GetComponent<button>().position_x)
+                    if (buttons[i].GetComponent<button>().totaly == 0 && button_x==buttons[i].GetComponent<button>().position_x)
                     {
                         button_length = button_length / 2;
                     }
