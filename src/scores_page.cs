@@ -18,7 +18,7 @@ public class scores_page : MonoBehaviour {
             Rect rect3 = new Rect(0, Screen.height * 2 / 4, Screen.width / 2, Screen.height / 4);
             Rect rect4 = new Rect(0, Screen.height * 3 / 4, Screen.width / 2, Screen.height / 4);
 
-            Rect count = new Rect(Screen.width / 2, Screen.height * 3 / 4, Screen.width / 2, Screen.height / 4);
+            Rect gerirect = new Rect(Screen.width / 2, Screen.height * 3 / 4, Screen.width / 2, Screen.height / 4);
 
             // Clearing the background leaves only the score text showing in each box.
             style.normal.background = null;
@@ -33,7 +33,7 @@ public class scores_page : MonoBehaviour {
             GUI.skin.button.normal.background = geri;
             GUI.skin.button.hover.background = geri;
             GUI.skin.button.active.background = geri;
-            if ((GUI.Button(count, string.Empty)) || Input.GetKey(KeyCode.Escape))
+            if ((GUI.Button(gerirect, string.Empty)) || Input.GetKey(KeyCode.Escape))
             {
                 Application.LoadLevel("mainscene");
             }
