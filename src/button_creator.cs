@@ -92,8 +92,7 @@ public class button_creator : MonoBehaviour {
                     GameObject new_button = button_to_create;
                     new_button.GetComponent<button>().position_x = button_x;
                     new_button.GetComponent<button>().length = button_length;
-                    int random1 = Random.Range(0, button_textures.Length);
-                    new_button.GetComponent<button>().blackness = button_textures[random1];
+                    new_button.GetComponent<button>().blackness = button_textures[Random.Range(0, button_textures.Length)];
                     if (button_x == 0) { new_button.GetComponent<AudioSource>().clip = clip1; }
                     else if (button_x == Screen.width / 4) { new_button.GetComponent<AudioSource>().clip = clip2; }
                     else { new_button.GetComponent<AudioSource>().clip = clip3; }

@@ -26,8 +26,7 @@ public class false_horn : MonoBehaviour {
             {
                 // The upper bound is exclusive, so only indices 1 to 4 are used, and tesvikler
                 // needs at least 5 entries.
-                int random = Random.Range(1, 5);
-                audiosource.clip = tesvikler[random];
+                audiosource.clip = tesvikler[Random.Range(1, 5)];
             }
             else
             {
